@@ -27,4 +27,13 @@ namespace Microsoft.Office.Interop.Excel
         [DispId(0x19c)]
         Range UsedRange { [return: MarshalAs(UnmanagedType.Interface)] [MethodImpl(MethodImplOptions.InternalCall), DispId(0x19c), LCIDConversion(0)] get; }
     }
+
+    /// <summary>
+    /// Embedded COM interface for the Excel Range type; no member of it is called here.
+    /// </summary>
+    [Guid("00020846-0000-0000-C000-000000000046"), TypeIdentifier]
+    [ComImport]
+    public interface Range
+    {
+    }
 }

@@ -4,7 +4,7 @@ using SelsaLor.Lic.Service.Interfaces;
 using SelsaLor.Lic.Service.Services;
 using Microsoft.Win32;
 using System.ComponentModel;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using SelsaLor.Lifetime;
 using SelsaLor.Lifetime.Interfaces;

@@ -10,7 +10,7 @@ using SelsaLor.Lifetime;
 using SelsaLor.Lifetime.Interfaces;
 using SelsaLor.Lifetime.Services;
 using SelsaLor.Lic.Service.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
 
 
 namespace ValtaTec.License

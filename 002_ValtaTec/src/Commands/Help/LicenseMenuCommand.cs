@@ -3,7 +3,7 @@ using ValtaTec.CommandBase;
 using System.Reflection;
 using SelsaLor.Lifetime;
 using ValtaTec.License;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace ValtaTec.Commands.Help
 {

@@ -1,0 +1,8 @@
+namespace SelsaLor.Lifetime.Interfaces
+{
+    public enum LogLevelEnum
+    {
+        Info,
+        Error
+    }
+}
