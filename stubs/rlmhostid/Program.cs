@@ -46,8 +46,7 @@ namespace RlmHostId
                 .Where(nic => nic.NetworkInterfaceType != NetworkInterfaceType.Loopback)
                 .Select(nic => nic.GetPhysicalAddress().GetAddressBytes())
                 .Where(bytes => bytes.Length > 0 && bytes.Any(b => b != 0))
-                .Select(bytes => string.Concat(bytes.Select(b => b.ToString("x2"))))
-                .Distinct();
+                .Select(bytes => string.Concat(bytes.Select(b => b.ToString("x2"))));
         }
 
         // Serial number of the volume that holds the system folder.
