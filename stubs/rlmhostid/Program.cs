@@ -39,14 +39,16 @@ namespace RlmHostId
             return 0;
         }
 
-        // Physical addresses of the network interfaces, loopback and empty ones left out.
+        // Physical addresses of the network interfaces, loopback and empty ones left out; an
+        // address that several interfaces share is printed once.
         static IEnumerable<string> MacAddresses()
         {
             return NetworkInterface.GetAllNetworkInterfaces()
                 .Where(nic => nic.NetworkInterfaceType != NetworkInterfaceType.Loopback)
                 .Select(nic => nic.GetPhysicalAddress().GetAddressBytes())
                 .Where(bytes => bytes.Length > 0 && bytes.Any(b => b != 0))
-                .Select(bytes => string.Concat(bytes.Select(b => b.ToString("x2"))));
+                .Select(bytes => string.Concat(bytes.Select(b => b.ToString("x2"))))
+                .Distinct();
         }
 
         // Serial number of the volume that holds the system folder.
