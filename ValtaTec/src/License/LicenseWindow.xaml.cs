@@ -109,9 +109,7 @@ namespace ValtaTec.License
         //copy hostids to clipboard
         private void copybutton_Click(object sender, RoutedEventArgs e)
         {
-            string adf = hostids.Text;
-
-            Clipboard.SetText(adf);
+            Clipboard.SetText(hostids.Text);
         }
 
         //browse for the license file

@@ -19,8 +19,6 @@ namespace ValtaTec.Commands.Help
         /// </summary>
         protected override void OnExecute(object param)
         {
-            System.Version selsalorAppVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-            string selsalor_AppVersion = selsalorAppVersion.ToString();
             Window1 mv = LifetimeService.Instance.Container.Resolve<Window1>();
             LicenseWindow li = new LicenseWindow();
             // Setting Owner is needed for CenterOwner to take effect, and keeps the dialog above
